@@ -1,8 +1,3 @@
-using NovelMessageBase;
-using NovelMessageDefine.Com;
-using NovelMessageDefine.NovelMotion;
-using NovelModuleInterface;
-using NovelNovelMessageDefine.Com;
 using Google.Protobuf;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
