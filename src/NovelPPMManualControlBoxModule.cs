@@ -48,9 +48,8 @@ namespace NovelPPMManualControlBox
 
         public override UserControl CreateView()
         {
-
-
-
+            // 返回 hides the panel; opening the view again shows it.
+            controlBoxPanel.Visibility = System.Windows.Visibility.Visible;
             return controlBoxPanel;
         }
 
