@@ -317,18 +317,19 @@ namespace NovelPPMManualControlBox
         /// </summary>
         protected ulong GenerateNCmdUID()
         {
+            DateTime now = DateTime.Now;
             ulong ncmdid = 0;
-            ncmdid += Convert.ToUInt64(DateTime.Now.Year);
+            ncmdid += Convert.ToUInt64(now.Year);
             ncmdid *= 100;
-            ncmdid += Convert.ToUInt64(DateTime.Now.Month);
+            ncmdid += Convert.ToUInt64(now.Month);
             ncmdid *= 100;
-            ncmdid += Convert.ToUInt64(DateTime.Now.Day);
+            ncmdid += Convert.ToUInt64(now.Day);
             ncmdid *= 100;
-            ncmdid += Convert.ToUInt64(DateTime.Now.Hour);
+            ncmdid += Convert.ToUInt64(now.Hour);
             ncmdid *= 100;
-            ncmdid += Convert.ToUInt64(DateTime.Now.Minute);
+            ncmdid += Convert.ToUInt64(now.Minute);
             ncmdid *= 100;
-            ncmdid += Convert.ToUInt64(DateTime.Now.Second);
+            ncmdid += Convert.ToUInt64(now.Second);
             return ncmdid;
         }
         private ulong _state { get; set; }
@@ -410,14 +411,12 @@ namespace NovelPPMManualControlBox
                     if (_det == 1)
                     {
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX1;
-                        motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX2;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
                         motionCtrlContent.FPostion = (float)-5.0;
                         motionCtrlContent.FSpeed = 50;
                     }
                     else if (_det == 2)
                     {
-                        motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX1;
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX2;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
                         motionCtrlContent.FPostion = (float)-5.0;
@@ -442,13 +441,11 @@ namespace NovelPPMManualControlBox
                     if (_det == 1)
                     {
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX1;
-                        motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX2;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlPointMove;
 
                     }
                     else if (_det == 2)
                     {
-                        motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX1;
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX2;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlPointMove;
 
@@ -586,14 +583,12 @@ namespace NovelPPMManualControlBox
                     if (_det == 1)
                     {
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX1;
-                        motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX2;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
                         motionCtrlContent.FPostion = (float)5.0;
                         motionCtrlContent.FSpeed = 50;
                     }
                     else if (_det == 2)
                     {
-                        motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX1;
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX2;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
                         motionCtrlContent.FPostion = (float)5.0;
@@ -618,13 +613,11 @@ namespace NovelPPMManualControlBox
                     if (_det == 1)
                     {
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX1;
-                        motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX2;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlContinuum;
 
                     }
                     else if (_det == 2)
                     {
-                        motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX1;
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX2;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlContinuum;
 
@@ -1381,66 +1374,6 @@ namespace NovelPPMManualControlBox
                         motionCtrlCmd.MotionCtrlList.Add(motionCtrlContents);
                     }
                     else { return; }
-                }
-            }
-            else
-            {
-                if (_ispress == false)
-                {
-                    if (_det == 1)
-                    {
-                        motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX1;
-                        motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX2;
-                        motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)-5.0;
-                        motionCtrlContent.FSpeed = 50;
-                    }
-                    else if (_det == 2)
-                    {
-                        motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX1;
-                        motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX2;
-                        motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)-5.0;
-                        motionCtrlContent.FSpeed = 50;
-                    }
-                    else if (_det == 3)
-                    {
-                        motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX1;
-                        motionCtrlContents.ECtrlAxis = MotionAxis.AxisTabX2;
-                        motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)-5.0;
-                        motionCtrlContent.FSpeed = 50;
-                        motionCtrlContents.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContents.FPostion = (float)-5.0;
-                        motionCtrlContents.FSpeed = 50;
-                        motionCtrlCmd.MotionCtrlList.Add(motionCtrlContents);
-                    }
-                    else { return; }
-                }
-                else
-                {
-                    if (_det == 1)
-                    {
-                        motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX1;
-                        motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX2;
-                        motionCtrlContent.CtrlType = MotionCtrlType.CtrlContinuum;
-
-                    }
-                    else if (_det == 2)
-                    {
-                        motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX1;
-                        motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX2;
-                        motionCtrlContent.CtrlType = MotionCtrlType.CtrlContinuum;
-
-                    }
-                    else
-                    {
-                        motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX1;
-                        motionCtrlContents.ECtrlAxis = MotionAxis.AxisTabX2;
-                        motionCtrlContent.CtrlType = MotionCtrlType.CtrlContinuum;
-                        motionCtrlContents.CtrlType = MotionCtrlType.CtrlContinuum;
-                        motionCtrlCmd.MotionCtrlList.Add(motionCtrlContents);
-                    }
                 }
             }
             motionCtrlCmd.MotionCtrlList.Add(motionCtrlContent);
