@@ -294,9 +294,9 @@ namespace NovelPPMManualControlBox.UI
                             // after this block leaves the lock, and only then sends the matching
                             // stop.
                             this.EntryTouch = true;
-                            // The long-press line is logged before motion starts, so the log shows
-                            // the start even if the command blocks.
-                            Application.Current.Dispatcher.Invoke(() =>
+                            // The long-press line is queued before motion starts. InvokeAsync, not
+                            // Invoke: a release handler waiting for this lock holds the UI thread.
+                            Application.Current.Dispatcher.InvokeAsync(() =>
                             {
                                 this.VertorText.AppendText("长按了：" + SendBtn.Content.ToString() + "；探头选择：" + ReturnDet() + "\r");
                             });
@@ -367,7 +367,7 @@ namespace NovelPPMManualControlBox.UI
                             // passed and before this lock was taken. It is treated as a click and
                             // sends a single step with false.
                             this.EntryTouch = false;
-                            Application.Current.Dispatcher.Invoke(() =>
+                            Application.Current.Dispatcher.InvokeAsync(() =>
                             {
                                 this.VertorText.AppendText("点击了；" + SendBtn.Content.ToString() + "；探头靠近; 探头选择：" + ReturnDet() + "\r");
                             });

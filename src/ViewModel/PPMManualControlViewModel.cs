@@ -127,6 +127,11 @@ namespace NovelPPMManualControlBox.ViewModel
         /// </summary>
         public int Detx = 1;
         /// <summary>
+        /// Probe of the last press; the probe stops send it, so a switch before release stops the
+        /// probe that was started.
+        /// </summary>
+        private int _pressdetx = 1;
+        /// <summary>
         /// Next probe-run step to send, cycled 1 to 3 by Probe and matching a ProbeStart TypeId.
         /// </summary>
         public int y = 1;
@@ -337,39 +342,44 @@ namespace NovelPPMManualControlBox.ViewModel
         }
         /// <summary>
         /// Press-and-release pairs: the bound view calls the plain method on press and the matching
-        /// Stop method on release. Each call carries the probe selected at that moment.
+        /// Stop method on release. Each press carries the probe selected at that moment, and its
+        /// stop the same probe.
         /// </summary>
         public void BtnProbeApproaUp(bool ClickPress)
         {
+            _pressdetx = Detx;
             NovelPPMManualControlBoxModule.Instance.BtnProbeApproaUp(Detx,ClickPress);
         }
         public void StopBtnProbeApproaUp()
         {
-            NovelPPMManualControlBoxModule.Instance.StopBtnProbeApproaUp(Detx);
+            NovelPPMManualControlBoxModule.Instance.StopBtnProbeApproaUp(_pressdetx);
         }
         public void ProbeApproaDown(bool ClickPress)
         {
+            _pressdetx = Detx;
             NovelPPMManualControlBoxModule.Instance.ProbeApproaDown(Detx,ClickPress);
         }
         public void StopProbeApproaDown()
         {
-            NovelPPMManualControlBoxModule.Instance.StopProbeApproaDown(Detx);
+            NovelPPMManualControlBoxModule.Instance.StopProbeApproaDown(_pressdetx);
         }
         public void BtnProbeApproaChing(bool ClickPress)
         {
+            _pressdetx = Detx;
             NovelPPMManualControlBoxModule.Instance.ProbeApproaChing(Detx,ClickPress);
         }
         public void StopBtnProbeApproaChing()
         {
-            NovelPPMManualControlBoxModule.Instance.StopProbeApproaChing(Detx);
+            NovelPPMManualControlBoxModule.Instance.StopProbeApproaChing(_pressdetx);
         }
         public void ProbeApproaLeve(bool ClickPress)
         {
+            _pressdetx = Detx;
             NovelPPMManualControlBoxModule.Instance.ProbeApproaLeve(Detx,ClickPress);
         }
         public void StopProbeApproaLeve()
         {
-            NovelPPMManualControlBoxModule.Instance.StopProbeApproaLeve(Detx);
+            NovelPPMManualControlBoxModule.Instance.StopProbeApproaLeve(_pressdetx);
         }
         private void ProbeSelect()
         {
@@ -459,23 +469,25 @@ namespace NovelPPMManualControlBox.ViewModel
         }
         public void SpectMainSlewing(bool ClickPress)
         {
+            _pressdetx = Detx;
             NovelPPMManualControlBoxModule.Instance.SpectMainSlewing(Detx, ClickPress);
         }
         /// <summary>
-        /// These stop calls carry Detx, so switching the probe between press and release sends the
-        /// stop for the newly selected probe.
+        /// These stop calls carry the probe of the press, so switching the probe between press and
+        /// release still stops the probe that was started.
         /// </summary>
         public void StopSpectMainSlewing()
         {
-            NovelPPMManualControlBoxModule.Instance.StopSpectMainSlewing(Detx);
+            NovelPPMManualControlBoxModule.Instance.StopSpectMainSlewing(_pressdetx);
         }
         public void OutSpectMainSlewing(bool ClickPress)
         {
+            _pressdetx = Detx;
             NovelPPMManualControlBoxModule.Instance.OutSpectMainSlewing(Detx, ClickPress);
         }
         public void StopOutSpectMainSlewing()
         {
-            NovelPPMManualControlBoxModule.Instance.StopOutSpectMainSlewing(Detx);
+            NovelPPMManualControlBoxModule.Instance.StopOutSpectMainSlewing(_pressdetx);
         }
         private void Positioning()
         {
