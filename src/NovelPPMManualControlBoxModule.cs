@@ -354,25 +354,25 @@ namespace NovelPPMManualControlBox
                     {
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabY1;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)-5.0;
+                        motionCtrlContent.FPostion = -5;
                         motionCtrlContent.FSpeed = 50;
                     }
                     else if (_det == 2)
                     {
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabY2;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)-5.0;
+                        motionCtrlContent.FPostion = -5;
                         motionCtrlContent.FSpeed = 50;
                     }
                     else if (_det == 3)
                     {
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabY1;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)-5.0;
+                        motionCtrlContent.FPostion = -5;
                         motionCtrlContent.FSpeed = 50;
                         motionCtrlContents.ECtrlAxis = MotionAxis.AxisTabY2;
                         motionCtrlContents.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContents.FPostion = (float)-5.0;
+                        motionCtrlContents.FPostion = -5;
                         motionCtrlContents.FSpeed = 50;
                         // For _det 3, the second axis is added first and the main content is
                         // appended afterwards, so the list order is second axis, then first axis.
@@ -412,25 +412,25 @@ namespace NovelPPMManualControlBox
                     {
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX1;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)-5.0;
+                        motionCtrlContent.FPostion = -5;
                         motionCtrlContent.FSpeed = 50;
                     }
                     else if (_det == 2)
                     {
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX2;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)-5.0;
+                        motionCtrlContent.FPostion = -5;
                         motionCtrlContent.FSpeed = 50;
                     }
                     else if (_det == 3)
                     {
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX1;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)-5.0;
+                        motionCtrlContent.FPostion = -5;
                         motionCtrlContent.FSpeed = 50;
                         motionCtrlContents.ECtrlAxis = MotionAxis.AxisTabX2;
                         motionCtrlContents.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContents.FPostion = (float)-5.0;
+                        motionCtrlContents.FPostion = -5;
                         motionCtrlContents.FSpeed = 50;
                         motionCtrlCmd.MotionCtrlList.Add(motionCtrlContents);
                     }
@@ -529,25 +529,25 @@ namespace NovelPPMManualControlBox
                     {
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabY1;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)5.0;
+                        motionCtrlContent.FPostion = 5;
                         motionCtrlContent.FSpeed = 50;
                     }
                     else if (_det == 2)
                     {
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabY2;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)5.0;
+                        motionCtrlContent.FPostion = 5;
                         motionCtrlContent.FSpeed = 50;
                     }
                     else if (_det == 3)
                     {
                         motionCtrlContents.ECtrlAxis = MotionAxis.AxisTabY1;
                         motionCtrlContents.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContents.FPostion = (float)5.0;
+                        motionCtrlContents.FPostion = 5;
                         motionCtrlContents.FSpeed = 50;
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabY2;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)5.0;
+                        motionCtrlContent.FPostion = 5;
                         motionCtrlContent.FSpeed = 50;
                         motionCtrlCmd.MotionCtrlList.Add(motionCtrlContents);
                     }
@@ -584,14 +584,14 @@ namespace NovelPPMManualControlBox
                     {
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX1;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)5.0;
+                        motionCtrlContent.FPostion = 5;
                         motionCtrlContent.FSpeed = 50;
                     }
                     else if (_det == 2)
                     {
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX2;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)5.0;
+                        motionCtrlContent.FPostion = 5;
                         motionCtrlContent.FSpeed = 50;
                     }
                     else if (_det == 3)
@@ -599,10 +599,10 @@ namespace NovelPPMManualControlBox
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX1;
                         motionCtrlContents.ECtrlAxis = MotionAxis.AxisTabX2;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)5.0;
+                        motionCtrlContent.FPostion = 5;
                         motionCtrlContent.FSpeed = 50;
                         motionCtrlContents.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContents.FPostion = (float)5.0;
+                        motionCtrlContents.FPostion = 5;
                         motionCtrlContents.FSpeed = 50;
                         motionCtrlCmd.MotionCtrlList.Add(motionCtrlContents);
                     }
@@ -699,14 +699,14 @@ namespace NovelPPMManualControlBox
                     {
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX1;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)5.0;
+                        motionCtrlContent.FPostion = 5;
                         motionCtrlContent.FSpeed = 50;
                     }
                     else if (_det == 2)
                     {
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX2;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)5.0;
+                        motionCtrlContent.FPostion = 5;
                         motionCtrlContent.FSpeed = 50;
                     }
                     else if (_det == 3)
@@ -714,10 +714,10 @@ namespace NovelPPMManualControlBox
                         motionCtrlContents.ECtrlAxis = MotionAxis.AxisTabX1;
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX2;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)5.0;
+                        motionCtrlContent.FPostion = 5;
                         motionCtrlContent.FSpeed = 50;
                         motionCtrlContents.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContents.FPostion = (float)5.0;
+                        motionCtrlContents.FPostion = 5;
                         motionCtrlContents.FSpeed = 50;
                         motionCtrlCmd.MotionCtrlList.Add(motionCtrlContents);
                     }
@@ -801,14 +801,14 @@ namespace NovelPPMManualControlBox
                     {
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX1;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)-5.0;
+                        motionCtrlContent.FPostion = -5;
                         motionCtrlContent.FSpeed = 50;
                     }
                     else if (_det == 2)
                     {
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX2;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)-5.0;
+                        motionCtrlContent.FPostion = -5;
                         motionCtrlContent.FSpeed = 50;
                     }
                     else if (_det == 3)
@@ -816,10 +816,10 @@ namespace NovelPPMManualControlBox
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabX1;
                         motionCtrlContents.ECtrlAxis = MotionAxis.AxisTabX2;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)-5.0;
+                        motionCtrlContent.FPostion = -5;
                         motionCtrlContent.FSpeed = 50;
                         motionCtrlContents.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContents.FPostion = (float)-5.0;
+                        motionCtrlContents.FPostion = -5;
                         motionCtrlContents.FSpeed = 50;
                         motionCtrlCmd.MotionCtrlList.Add(motionCtrlContents);
                     }
@@ -937,7 +937,7 @@ namespace NovelPPMManualControlBox
                 {
                     motionCtrlContent.ECtrlAxis = MotionAxis.AxisGantry;
                     motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                    motionCtrlContent.FPostion = (float)45;
+                    motionCtrlContent.FPostion = 45;
                     motionCtrlContent.FSpeed = 50;
                 }
                 else
@@ -978,7 +978,7 @@ namespace NovelPPMManualControlBox
                 {
                     motionCtrlContent.ECtrlAxis = MotionAxis.AxisGantry;
                     motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                    motionCtrlContent.FPostion = (float)-45;
+                    motionCtrlContent.FPostion = -45;
                     motionCtrlContent.FSpeed = 50;
                 }
                 else
@@ -1005,7 +1005,7 @@ namespace NovelPPMManualControlBox
                 {
                     motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabUpper;
                     motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                    motionCtrlContent.FPostion = (float)-50;
+                    motionCtrlContent.FPostion = -50;
                     motionCtrlContent.FSpeed = 50;
                 }
                 else
@@ -1044,7 +1044,7 @@ namespace NovelPPMManualControlBox
             {
                 motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabSpt;
                 motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                motionCtrlContent.FPostion = (float)5;
+                motionCtrlContent.FPostion = 5;
                 motionCtrlContent.FSpeed = 50;
             }
             else
@@ -1084,7 +1084,7 @@ namespace NovelPPMManualControlBox
                 {
                     motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabSpt;
                     motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                    motionCtrlContent.FPostion = (float)-5;
+                    motionCtrlContent.FPostion = -5;
                     motionCtrlContent.FSpeed = 50;
                 }
                 else
@@ -1228,14 +1228,14 @@ namespace NovelPPMManualControlBox
                     {
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabA1;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)5.0;
+                        motionCtrlContent.FPostion = 5;
                         motionCtrlContent.FSpeed = 6;
                     }
                     else if (_det == 2)
                     {
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabA2;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)5.0;
+                        motionCtrlContent.FPostion = 5;
                         motionCtrlContent.FSpeed = 6;
                     }
                     else if (_det == 3)
@@ -1244,10 +1244,10 @@ namespace NovelPPMManualControlBox
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabA1;
                         motionCtrlContents.ECtrlAxis = MotionAxis.AxisTabA2;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)5.0;
+                        motionCtrlContent.FPostion = 5;
                         motionCtrlContent.FSpeed = 6;
                         motionCtrlContents.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContents.FPostion = (float)5.0;
+                        motionCtrlContents.FPostion = 5;
                         motionCtrlContents.FSpeed = 6;
                         motionCtrlCmd.MotionCtrlList.Add(motionCtrlContents);
                     }
@@ -1292,7 +1292,7 @@ namespace NovelPPMManualControlBox
             {
                 motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabA1;
                 motionCtrlContent.CtrlType = MotionCtrlType.CtrlStop;
-                motionCtrlContent.FPostion = (float)5.0;
+                motionCtrlContent.FPostion = 5;
                 motionCtrlContent.FSpeed = 6;
             }
             else if (_det == 2)
@@ -1329,14 +1329,14 @@ namespace NovelPPMManualControlBox
                     {
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabA1;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)-5.0;
+                        motionCtrlContent.FPostion = -5;
                         motionCtrlContent.FSpeed = 6;
                     }
                     else if (_det == 2)
                     {
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabA2;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)-5.0;
+                        motionCtrlContent.FPostion = -5;
                         motionCtrlContent.FSpeed = 6;
                     }
                     else if (_det == 3)
@@ -1344,10 +1344,10 @@ namespace NovelPPMManualControlBox
                         motionCtrlContent.ECtrlAxis = MotionAxis.AxisTabA1;
                         motionCtrlContents.ECtrlAxis = MotionAxis.AxisTabA2;
                         motionCtrlContent.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContent.FPostion = (float)-5.0;
+                        motionCtrlContent.FPostion = -5;
                         motionCtrlContent.FSpeed = 6;
                         motionCtrlContents.CtrlType = MotionCtrlType.CtrlAbsolute;
-                        motionCtrlContents.FPostion = (float)-5.0;
+                        motionCtrlContents.FPostion = -5;
                         motionCtrlContents.FSpeed = 6;
                         motionCtrlCmd.MotionCtrlList.Add(motionCtrlContents);
                     }
