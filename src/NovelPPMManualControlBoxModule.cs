@@ -96,7 +96,7 @@ namespace NovelPPMManualControlBox
                 }
             }
         }
-        private string _upotion { get; set; }
+        private string _fposition { get; set; }
         private string _fspeed { get; set; }
 
 
@@ -158,8 +158,8 @@ namespace NovelPPMManualControlBox
                     break;
 
 
-                // The real-time handler runs on the bus thread. Only ChangePosintion marshals to
-                // the dispatcher, so the status flags and the _upotion and _fspeed scratch fields
+                // The real-time handler runs on the bus thread. Only ChangePosition marshals to
+                // the dispatcher, so the status flags and the _fposition and _fspeed scratch fields
                 // are written from this thread.
                 case "MotionManager_RealTimeMoitonInfo_Event":
                     MotionRealTimeInfo motionRealTimeInfo = MotionRealTimeInfo.Parser.ParseFrom(busMessage.pData);
@@ -198,107 +198,107 @@ namespace NovelPPMManualControlBox
                         // new axis needs both a branch here and a row with a matching key.
                         if (axisRealTimeInfo.EAxis == MotionAxis.AxisTabSpt)
                         {
-                            _upotion = axisRealTimeInfo.FPosition.ToString();
+                            _fposition = axisRealTimeInfo.FPosition.ToString();
                             _fspeed = axisRealTimeInfo.FSpeed.ToString();
                             // ToString on a float never returns null, so this check always passes.
-                            if (_upotion != null && _fspeed != null)
+                            if (_fposition != null && _fspeed != null)
                             {
-                                ChangePosintion(_upotion, _fspeed, "SinTabSpt");
+                                ChangePosition(_fposition, _fspeed, "SinTabSpt");
                             }
                         }
                         if (axisRealTimeInfo.EAxis == MotionAxis.AxisTabUpper)
                         {
-                            _upotion = axisRealTimeInfo.FPosition.ToString();
+                            _fposition = axisRealTimeInfo.FPosition.ToString();
                             _fspeed = axisRealTimeInfo.FSpeed.ToString();
-                            if (_upotion != null && _fspeed != null)
+                            if (_fposition != null && _fspeed != null)
                             {
-                                ChangePosintion(_upotion, _fspeed, "SinTabUpper");
+                                ChangePosition(_fposition, _fspeed, "SinTabUpper");
                             }
                         }
                         if (axisRealTimeInfo.EAxis == MotionAxis.AxisTabUnder)
                         {
-                            _upotion = axisRealTimeInfo.FPosition.ToString();
+                            _fposition = axisRealTimeInfo.FPosition.ToString();
                             _fspeed = axisRealTimeInfo.FSpeed.ToString();
-                            if (_upotion != null && _fspeed != null)
+                            if (_fposition != null && _fspeed != null)
                             {
-                                ChangePosintion(_upotion, _fspeed, "SinTabUnder");
+                                ChangePosition(_fposition, _fspeed, "SinTabUnder");
                             }
                         }
                         if (axisRealTimeInfo.EAxis == MotionAxis.AxisTabSptAst)
                         {
-                            _upotion = axisRealTimeInfo.FPosition.ToString();
+                            _fposition = axisRealTimeInfo.FPosition.ToString();
                             _fspeed = axisRealTimeInfo.FSpeed.ToString();
-                            if (_upotion != null && _fspeed != null)
+                            if (_fposition != null && _fspeed != null)
                             {
-                                ChangePosintion(_upotion, _fspeed, "SinTabSptAst");
+                                ChangePosition(_fposition, _fspeed, "SinTabSptAst");
                             }
                         }
                         if (axisRealTimeInfo.EAxis == MotionAxis.AxisTabX1)
                         {
-                            _upotion = axisRealTimeInfo.FPosition.ToString();
+                            _fposition = axisRealTimeInfo.FPosition.ToString();
                             _fspeed = axisRealTimeInfo.FSpeed.ToString();
-                            if (_upotion != null && _fspeed != null)
+                            if (_fposition != null && _fspeed != null)
                             {
-                                ChangePosintion(_upotion, _fspeed, "SinX1");
+                                ChangePosition(_fposition, _fspeed, "SinX1");
                             }
                         }
                         if (axisRealTimeInfo.EAxis == MotionAxis.AxisTabY1)
                         {
-                            _upotion = axisRealTimeInfo.FPosition.ToString();
+                            _fposition = axisRealTimeInfo.FPosition.ToString();
                             _fspeed = axisRealTimeInfo.FSpeed.ToString();
-                            if (_upotion != null && _fspeed != null)
+                            if (_fposition != null && _fspeed != null)
                             {
-                                ChangePosintion(_upotion, _fspeed, "SinY1");
+                                ChangePosition(_fposition, _fspeed, "SinY1");
                             }
                         }
                         if (axisRealTimeInfo.EAxis == MotionAxis.AxisTabX2)
                         {
-                            _upotion = axisRealTimeInfo.FPosition.ToString();
+                            _fposition = axisRealTimeInfo.FPosition.ToString();
                             _fspeed = axisRealTimeInfo.FSpeed.ToString();
-                            if (_upotion != null && _fspeed != null)
+                            if (_fposition != null && _fspeed != null)
                             {
-                                ChangePosintion(_upotion, _fspeed, "SinX2");
+                                ChangePosition(_fposition, _fspeed, "SinX2");
                             }
                         }
                         if (axisRealTimeInfo.EAxis == MotionAxis.AxisTabY2)
                         {
-                            _upotion = axisRealTimeInfo.FPosition.ToString();
+                            _fposition = axisRealTimeInfo.FPosition.ToString();
                             _fspeed = axisRealTimeInfo.FSpeed.ToString();
-                            if (_upotion != null && _fspeed != null)
+                            if (_fposition != null && _fspeed != null)
                             {
-                                ChangePosintion(_upotion, _fspeed, "SinY2");
+                                ChangePosition(_fposition, _fspeed, "SinY2");
                             }
                         }
                         if (axisRealTimeInfo.EAxis == MotionAxis.AxisTabA1)
                         {
-                            _upotion = axisRealTimeInfo.FPosition.ToString();
+                            _fposition = axisRealTimeInfo.FPosition.ToString();
                             _fspeed = axisRealTimeInfo.FSpeed.ToString();
-                            if (_upotion != null && _fspeed != null)
+                            if (_fposition != null && _fspeed != null)
                             {
-                                ChangePosintion(_upotion, _fspeed, "SinA1");
+                                ChangePosition(_fposition, _fspeed, "SinA1");
                             }
                         }
                         if (axisRealTimeInfo.EAxis == MotionAxis.AxisTabA2)
                         {
-                            _upotion = axisRealTimeInfo.FPosition.ToString();
+                            _fposition = axisRealTimeInfo.FPosition.ToString();
                             _fspeed = axisRealTimeInfo.FSpeed.ToString();
-                            if (_upotion != null && _fspeed != null)
+                            if (_fposition != null && _fspeed != null)
                             {
-                                ChangePosintion(_upotion, _fspeed, "SinA2");
+                                ChangePosition(_fposition, _fspeed, "SinA2");
                             }
                         }
                         if (axisRealTimeInfo.EAxis == MotionAxis.AxisGantry)
                         {
-                            _upotion = axisRealTimeInfo.FPosition.ToString();
+                            _fposition = axisRealTimeInfo.FPosition.ToString();
                             _fspeed = axisRealTimeInfo.FSpeed.ToString();
-                            if (_upotion != null && _fspeed != null)
+                            if (_fposition != null && _fspeed != null)
                             {
-                                ChangePosintion(_upotion, _fspeed, "SinGantry");
+                                ChangePosition(_fposition, _fspeed, "SinGantry");
                             }
                         }
                         // The scratch fields are cleared after each entry so that a value from one
                         // axis is never shown on another axis's row.
-                        _upotion = null;
+                        _fposition = null;
                         _fspeed = null;
                         
                        #endregion
@@ -1435,10 +1435,10 @@ namespace NovelPPMManualControlBox
         /// <summary>
         /// 手控盒数据到界面
         /// </summary>
-        /// <param name="_Postionvalue">输入值</param>
+        /// <param name="_Positionvalue">输入值</param>
         /// <param name="_Speedvalue">需要输入的速度</param>
         /// <param name="_valuetype">输入值类别</param>
-        private void ChangePosintion(string _Postionvalue, string _Speedvalue, string _valuetype) 
+        private void ChangePosition(string _Positionvalue, string _Speedvalue, string _valuetype) 
             {
                 // Dispatcher.Invoke blocks the bus thread until the UI thread has updated the row,
                 // so real-time updates are applied in the order they arrive.
@@ -1450,7 +1450,7 @@ namespace NovelPPMManualControlBox
                     {
                         if (item.PositionType == _valuetype)
                         {
-                            item.StionPostion = _Postionvalue;
+                            item.StionPostion = _Positionvalue;
                             item.StionSpeed = _Speedvalue;
                         }
                     }
