@@ -67,7 +67,7 @@ namespace NovelPPMManualControlBox
             registerModule = this;
             // statusAll is still false at this point, so Probe(1) broadcasts nothing from the
             // constructor.
-            if (PPMManualControlViewModel.Instance.y == 1)
+            if (PPMManualControlViewModel.Instance.ProbeStep == 1)
             {
                 Probe(1);
             }
@@ -1461,27 +1461,27 @@ namespace NovelPPMManualControlBox
 
         #region 按钮显示
         /// <summary>
-        /// y selects real-time (1), planned (2) or cumulative (3) dose. Nothing is sent until
-        /// statusAll is true, and any other y sends the default CtrlType.
+        /// step selects real-time (1), planned (2) or cumulative (3) dose. Nothing is sent until
+        /// statusAll is true, and any other step sends the default CtrlType.
         /// </summary>
-        public void Probe(int y)
+        public void Probe(int step)
         {
             AcquisitionCtrl acquisitionCtrl = new AcquisitionCtrl();
-            if (y == 1)
+            if (step == 1)
             {
                 if (statusAll)
                 {
                     acquisitionCtrl.CtrlType = AcqCtrlType.Doserealtime;
                 }
             }
-            else if (y == 2)
+            else if (step == 2)
             {
                 if (statusAll)
                 {
                     acquisitionCtrl.CtrlType = AcqCtrlType.Doseplaned;
                 }
             }
-            else if (y == 3)
+            else if (step == 3)
             {
                 if (statusAll)
                 {

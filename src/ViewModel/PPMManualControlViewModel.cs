@@ -134,7 +134,7 @@ namespace NovelPPMManualControlBox.ViewModel
         /// <summary>
         /// Next probe-run step to send, cycled 1 to 3 by Probe and matching a ProbeStart TypeId.
         /// </summary>
-        public int y = 1;
+        public int ProbeStep = 1;
         public PPMManualControlViewModel()
         {
             Probes = new List<ProbeType>
@@ -263,8 +263,8 @@ namespace NovelPPMManualControlBox.ViewModel
                     PositionType = "SinTabSptAst"
                 },
             };
-            // Sets the initial labels so they match Detx = 1 and y = 1; if either start value
-            // changes, these ids must change with it.
+            // Sets the initial labels so they match Detx = 1 and ProbeStep = 1; if either start
+            // value changes, these ids must change with it.
             foreach (var item in Probes)
             {
                 if (item.TypeId == 1)
@@ -409,7 +409,7 @@ namespace NovelPPMManualControlBox.ViewModel
         /// </summary>
         public void StopTableGo()
         {
-            NovelPPMManualControlBoxModule.Instance.StopTableGo(); ;
+            NovelPPMManualControlBoxModule.Instance.StopTableGo();
         }
         public void TableDown(bool ClickPress)
         {
@@ -417,7 +417,7 @@ namespace NovelPPMManualControlBox.ViewModel
         }
         public void StopTableDown()
         {
-            NovelPPMManualControlBoxModule.Instance.StopTableDown(); ;
+            NovelPPMManualControlBoxModule.Instance.StopTableDown();
         }
         /// <summary>
         /// Rotation commands do not depend on the selected probe, and one stop covers both
@@ -503,30 +503,30 @@ namespace NovelPPMManualControlBox.ViewModel
         /// </summary>
         public void Probe()
         {
-            // The three branches send the same call. Only values 1 to 3 are sent, and a y set
-            // outside that range from outside this class is sent nothing until it is wrapped.
-            if (y == 1)
+            // The three branches send the same call. Only values 1 to 3 are sent, and a ProbeStep
+            // set outside that range from outside this class is sent nothing until it is wrapped.
+            if (ProbeStep == 1)
             {
-                NovelPPMManualControlBoxModule.Instance.Probe(y);
+                NovelPPMManualControlBoxModule.Instance.Probe(ProbeStep);
             }
-            if (y == 2)
+            if (ProbeStep == 2)
             {
-                NovelPPMManualControlBoxModule.Instance.Probe(y);
+                NovelPPMManualControlBoxModule.Instance.Probe(ProbeStep);
             }
-            if (y == 3)
+            if (ProbeStep == 3)
             {
-                NovelPPMManualControlBoxModule.Instance.Probe(y);
+                NovelPPMManualControlBoxModule.Instance.Probe(ProbeStep);
             }
             // Advances 1 to 2, 2 to 3, and 3 to 4, which resets to 1; this keeps the start, pause
             // and resume presses in rotation.
-            y++;
-            if (y >= 4)
+            ProbeStep++;
+            if (ProbeStep >= 4)
             {
-                y = 1;
+                ProbeStep = 1;
             }
             foreach (var item in probeStarts)
             {
-                if (y == item.TypeId)
+                if (ProbeStep == item.TypeId)
                 {
                     SpectContent = item.TypeContent;
                 }
