@@ -80,7 +80,7 @@ namespace NovelPPMManualControlBox.UI
         Thread th = null;//线程用于判断长按与鼠标放开
         AutoResetEvent ProbeApproaEvent = new AutoResetEvent(false);//鼠标点击事件
 
-        bool ProbeApproaaDown = false;
+        bool IsButtonHeld = false;
         /// <summary>
         /// 初始化一个<see cref="ManualControlBoxPanel"/>类实例
         /// </summary>
@@ -189,12 +189,12 @@ namespace NovelPPMManualControlBox.UI
             this.ProbeApproaEvent.Reset();
             // Stays true until the release handler clears it; the worker reads it after the 500 ms
             // wait to tell a press still held from one already let go.
-            this.ProbeApproaaDown = true;
+            this.IsButtonHeld = true;
             this.IsLeftMouseDown = false;
             string Name = null;
             // Name is read here on the UI thread, because Name is a dependency property and
             // reading it from the worker thread would fail the dispatcher access check.
-            Name = SendBtn.Name.ToString();
+            Name = SendBtn.Name;
             // A new press replaces the timer of the previous one, so only one worker at a time
             // decides between click and long press.
             if (this.th != null)
@@ -281,14 +281,14 @@ namespace NovelPPMManualControlBox.UI
                 }
                 else
                 {
-                    // Shares the lock with the release handler, so the check of ProbeApproaaDown,
+                    // Shares the lock with the release handler, so the check of IsButtonHeld,
                     // the start of motion and the setting of EntryTouch happen as one step, and
                     // the release cannot test EntryTouch halfway through.
                     lock (this)//使用lock确保多线程下不会被同时访问
                     {
                         // Still true after the timeout means the button is held, so this is a long
                         // press.
-                        if (this.ProbeApproaaDown)//点击了鼠标
+                        if (this.IsButtonHeld)//点击了鼠标
                         {
                             // Set before the command is sent; the release handler sees true only
                             // after this block leaves the lock, and only then sends the matching
@@ -362,7 +362,7 @@ namespace NovelPPMManualControlBox.UI
                         }
                         else
                         {
-                            // This branch runs when the wait timed out but ProbeApproaaDown was
+                            // This branch runs when the wait timed out but IsButtonHeld was
                             // already cleared, that is, the release came in after the 500 ms had
                             // passed and before this lock was taken. It is treated as a click and
                             // sends a single step with false.
@@ -446,14 +446,14 @@ namespace NovelPPMManualControlBox.UI
         /// <param name="e"></param>
         private void ProbeApproa_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            Button i = sender as Button;
+            Button ReleasedBtn = sender as Button;
             // Wakes a worker still inside its 500 ms wait, which then treats the press as a click;
             // if the wait has already timed out, the signal stays set until the next press resets
             // it.
             this.ProbeApproaEvent.Set();
             // Cleared before the lock is taken, so a worker that times out and gets the lock after
             // this point takes the click path instead of starting motion.
-            this.ProbeApproaaDown = false;
+            this.IsButtonHeld = false;
             // Same lock as the worker's long-press branch, so a stop is never sent while the start
             // for the same press is still being sent.
             lock (this)
@@ -467,62 +467,62 @@ namespace NovelPPMManualControlBox.UI
                     this.EntryTouch = false;
                     // Runs on the UI thread, so the log is written directly without the
                     // dispatcher.
-                    this.VertorText.AppendText("停止了:" + i.Content.ToString() + " 探头选择:" + ReturnDet()+"\r");
+                    this.VertorText.AppendText("停止了:" + ReleasedBtn.Content.ToString() + " 探头选择:" + ReturnDet()+"\r");
                     // Each motion command is paired with its own stop command, chosen by the same
                     // button name that chose the start.
-                    if (CommandBtnType.ProbeApproa == i.Name.ToString())
+                    if (CommandBtnType.ProbeApproa == ReleasedBtn.Name)
                     {
                         pMManualControlViewModel.StopBtnProbeApproaChing();
                     }
-                    else if (CommandBtnType.ProbeApproaLeve == i.Name.ToString())
+                    else if (CommandBtnType.ProbeApproaLeve == ReleasedBtn.Name)
                     {
                         pMManualControlViewModel.StopProbeApproaLeve();
                     }
-                    else if (CommandBtnType.ProbeApproaUP == i.Name.ToString())
+                    else if (CommandBtnType.ProbeApproaUP == ReleasedBtn.Name)
                     {
                         pMManualControlViewModel.StopBtnProbeApproaUp();
                     }
-                    else if (CommandBtnType.ProbeApproaDown == i.Name.ToString())
+                    else if (CommandBtnType.ProbeApproaDown == ReleasedBtn.Name)
                     {
                         pMManualControlViewModel.StopProbeApproaDown();
                     }
-                    else if (CommandBtnType.MainSlewing == i.Name.ToString())
+                    else if (CommandBtnType.MainSlewing == ReleasedBtn.Name)
                     {
                         pMManualControlViewModel.StopMainSlewing();
                     }
-                    else if (CommandBtnType.OutMainSlewing == i.Name.ToString())
+                    else if (CommandBtnType.OutMainSlewing == ReleasedBtn.Name)
                     {
                         pMManualControlViewModel.StopOutMainSlewing();
                     }
-                    else if (CommandBtnType.SpectMainSlewing == i.Name.ToString())
+                    else if (CommandBtnType.SpectMainSlewing == ReleasedBtn.Name)
                     {
                         pMManualControlViewModel.StopSpectMainSlewing();
                     }
-                    else if (CommandBtnType.OutSpectMainSlewing == i.Name.ToString())
+                    else if (CommandBtnType.OutSpectMainSlewing == ReleasedBtn.Name)
                     {
                         pMManualControlViewModel.StopOutSpectMainSlewing();
                     }
-                    else if (CommandBtnType.TableGo == i.Name.ToString())
+                    else if (CommandBtnType.TableGo == ReleasedBtn.Name)
                     {
                         pMManualControlViewModel.StopTableGo();
                     }
-                    else if (CommandBtnType.TableDown == i.Name.ToString())
+                    else if (CommandBtnType.TableDown == ReleasedBtn.Name)
                     {
                         pMManualControlViewModel.StopTableDown();
                     }
-                    else if (CommandBtnType.TableLow == i.Name.ToString())
+                    else if (CommandBtnType.TableLow == ReleasedBtn.Name)
                     {
                         pMManualControlViewModel.StopTableLow();
                     }
-                    else if (CommandBtnType.TableUper == i.Name.ToString())
+                    else if (CommandBtnType.TableUper == ReleasedBtn.Name)
                     {
                         pMManualControlViewModel.StopTableUP();
                     }
-                    else if (CommandBtnType.Cw == i.Name.ToString())
+                    else if (CommandBtnType.Cw == ReleasedBtn.Name)
                     {
                         pMManualControlViewModel.StopCwPush();
                     }
-                    else if (CommandBtnType.Ccw == i.Name.ToString())
+                    else if (CommandBtnType.Ccw == ReleasedBtn.Name)
                     {
                         pMManualControlViewModel.StopCwPush();
                     }
